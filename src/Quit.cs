@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Exits the application; does nothing in the editor.
+/// </summary>
+public class Quit : MonoBehaviour {
+
+	public void Wyjscie () {
+        Application.Quit();
+	}
+}
