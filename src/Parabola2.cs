@@ -32,6 +32,7 @@ public class Parabola2 : MonoBehaviour {
     void Launch(Rigidbody pocisk)
     {
         Physics.gravity = Vector3.up * gravity;
+        pocisk.useGravity = true;
         pocisk.velocity = CalculateLaunchVelocity();
     }
 
