@@ -134,7 +134,9 @@ public static partial class Host
         Hp hp = camera.AddComponent<Hp>();
         Celownik aim = camera.AddComponent<Celownik>();
 
+        // On layer 2, Ignore Raycast, so that the aiming ray passes through it.
         GameObject celownik = Make("Celownik", null, new Vector3(0f, 3f, 0f));
+        celownik.layer = 2;
         celownik.AddComponent<BoxCollider>().size = new Vector3(0.3f, 0.3f, 0.3f);
         celownik.AddComponent<Rigidbody>().useGravity = false;
         celownik.AddComponent<TrailRenderer>();
