@@ -113,6 +113,7 @@ public static partial class Host
 
         // The ship: three fire points at the player, the first throwing after 3 s, and one at the pirate.
         GameObject statek = Make("Statek", prefabs);
+        Rigidbody[] fruits = new[] { jablko, arbuz, ananas, bomba, dzida }.Select(f => f.GetComponent<Rigidbody>()).ToArray();
         Vector3[] points = { new Vector3(-3f, 2f, 0f), new Vector3(3f, 2f, 0f), new Vector3(0f, 4f, 2f), new Vector3(6f, 2f, 0f) };
         for (int i = 0; i < points.Length; i++)
         {
@@ -120,7 +121,7 @@ public static partial class Host
             point.tag = "FirePoint";
             point.AddComponent<ParticleSystem>();
             Fire fire = point.AddComponent<Fire>();
-            fire.fruits = new[] { jablko, arbuz, ananas, bomba, dzida }.Select(f => f.GetComponent<Rigidbody>()).ToArray();
+            fire.fruits = fruits;
             fire.specialFruits = zloty.GetComponent<Rigidbody>();
             fire.celPlayer = i < 3;
             fire.iloscPociskow = i < 3 ? 2 : 1;

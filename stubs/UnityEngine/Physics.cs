@@ -60,11 +60,13 @@ namespace UnityEngine
         public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
         internal static readonly HashSet<(BoxCollider, BoxCollider)> overlaps = new HashSet<(BoxCollider, BoxCollider)>();
 
-        static BoxCollider[] Colliders() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<BoxCollider>().Where(c => c.enabled).ToArray();
+        static IEnumerable<T> Active<T>() => Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>();
+
+        static BoxCollider[] Colliders() => Active<BoxCollider>().Where(c => c.enabled).ToArray();
 
         internal static void Step()
         {
-            foreach (Rigidbody body in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody>())
+            foreach (Rigidbody body in Active<Rigidbody>())
             {
                 body.velocity += (body.force + (body.useGravity ? gravity : Vector3.zero)) * Engine.frameTime;
                 body.force = Vector3.zero;
