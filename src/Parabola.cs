@@ -25,8 +25,8 @@ public class Parabola : MonoBehaviour {
     {
         float zwrot;
         float h = maxWysokosc;
-        // Vertex x0 is placed from the sum of absolute values of both ends plus x1.
-        float x0 = (WartoscBezwgledna(x1) + WartoscBezwgledna(x2)) / 2 + x1;
+        // Vertex x0 lies midway between both ends.
+        float x0 = (x2 - x1) / 2 + x1;
 
         // a is chosen so the curve equals h at x0 and is zero at both ends.
         float a = (h / ((x0 - x1) * (x0 - x2)));

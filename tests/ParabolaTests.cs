@@ -23,6 +23,17 @@ public class ParabolaTests : Play
     }
 
     [Fact]
+    public void ArcPeaksAtMaxWysokoscMidwayWhenBothEndsLieOnOneSide()
+    {
+        Host.Start("Parabola");
+        GameObject.Find("Cel").transform.position = new Vector3(0f, 0f, 2f);
+        Do("wait 0.5");
+        Vector3 position = GameObject.Find("Owoc").transform.position;
+        Assert.Equal(6f, position.z, 3);
+        Assert.Equal(4f, position.y, 3);
+    }
+
+    [Fact]
     public void SpaceLaunchesTheBallOnAnArcThroughItsTarget()
     {
         Host.Start("Parabola");
