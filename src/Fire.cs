@@ -91,7 +91,7 @@ public class Fire : MonoBehaviour {
             x = Random.Range(-4f, 4f);
             for (int i = 0; i < iloscPociskow; i++)
             {
-                if (WartoscBezWzgeldna(x - x_[i]) < 0.5f)
+                if (WartoscBezwzgledna(x - x_[i]) < 0.5f)
                     czyWartoscsiePowtarza = false;
             }
         } while (czyWartoscsiePowtarza == false);
@@ -141,7 +141,7 @@ public class Fire : MonoBehaviour {
         return velocityXZ + gora;
     }
 
-    float WartoscBezWzgeldna(float x)
+    float WartoscBezwzgledna(float x)
     {
         if (x < 0)
             x = -x;

@@ -6,7 +6,7 @@ using UnityEngine;
 public class Hp : MonoBehaviour {
 
     public int deadPoint;
-    GameObject[] firePopints;
+    GameObject[] firePoints;
     private GameObject[] x = new GameObject[3];
     public MonoBehaviour[] comps;
     public GameObject gameOver;
@@ -48,8 +48,8 @@ public class Hp : MonoBehaviour {
             }  
         }
 
-        firePopints = GameObject.FindGameObjectsWithTag("FirePoint");
-        foreach (GameObject fire in firePopints)
+        firePoints = GameObject.FindGameObjectsWithTag("FirePoint");
+        foreach (GameObject fire in firePoints)
         {
             fire.GetComponent<Fire>().enabled = false;
         }

@@ -35,7 +35,7 @@ public class Parabola : MonoBehaviour {
         return zwrot;
     }
 
-    float WartoscBezwgledna(float x)
+    float WartoscBezwzgledna(float x)
     {
         if (x < 0)
             x = -x;

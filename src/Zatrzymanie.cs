@@ -33,6 +33,6 @@ public class Zatrzymanie : MonoBehaviour {
 
     }
 
-    private GameObject[] firePopints;
+    private GameObject[] firePoints;
 
 }
