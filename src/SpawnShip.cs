@@ -8,6 +8,6 @@ public class SpawnShip : MonoBehaviour {
     public GameObject[] statki = new GameObject[4];
 	// Use this for initialization
 	void Start () {
-        GameObject spawnedShip = Instantiate(statki[ship], transform.position, transform.rotation) as GameObject;
+        Instantiate(statki[ship], transform.position, transform.rotation);
 	}
 }
