@@ -84,17 +84,17 @@ public class Fire : MonoBehaviour {
     /// </summary>
     void RandomVirtualTarget()
     {
-        bool czyWartoscsiePowtarza = true;
+        bool czyWartoscSieNiePowtarza = true;
         do
         {
-            czyWartoscsiePowtarza = true;
+            czyWartoscSieNiePowtarza = true;
             x = Random.Range(-4f, 4f);
             for (int i = 0; i < iloscPociskow; i++)
             {
                 if (WartoscBezwzgledna(x - x_[i]) < 0.5f)
-                    czyWartoscsiePowtarza = false;
+                    czyWartoscSieNiePowtarza = false;
             }
-        } while (czyWartoscsiePowtarza == false);
+        } while (czyWartoscSieNiePowtarza == false);
         // The aim point lies up to 5 below or 1.5 above the target, so throws do not all arrive at
         // the same height.
         virtualTarget = new Vector3(target.position.x + x, target.position.y + Random.Range(-5f, 1.5f), target.position.z);
@@ -111,14 +111,14 @@ public class Fire : MonoBehaviour {
         {
             thrownBall = fruits[Random.Range(0, fruits.Length)];
         }
-        Rigidbody thrownBall2 = Instantiate(thrownBall, transform.position, Random.rotation) as Rigidbody;
+        Rigidbody thrownBallInstance = Instantiate(thrownBall, transform.position, Random.rotation);
         // Layer 2 is Ignore Raycast, so shots aimed at the enemy cannot be hit by the aiming
         // raycast.
-        if (!celPlayer) { thrownBall2.gameObject.layer = 2; }
+        if (!celPlayer) { thrownBallInstance.gameObject.layer = 2; }
         // Sets global gravity to match the value used in the velocity formula; this affects every
         // rigidbody in the scene.
         Physics.gravity = Vector3.up * gravity;
-        thrownBall2.velocity = CalculateLaunchVelocity(thrownBall2);
+        thrownBallInstance.velocity = CalculateLaunchVelocity(thrownBallInstance);
     }
 
     /// <summary>

@@ -5,12 +5,12 @@ using UnityEngine;
 public class ZniszczonyOwoc : MonoBehaviour
 {
     private bool start = false;
-    private Vector3 help;
+    private Vector3 startScale;
     private float timer = 1f;
 
     void Start()
     {
-        help = transform.localScale;
+        startScale = transform.localScale;
         StartCoroutine(Starter());
     }
 
@@ -22,7 +22,7 @@ public class ZniszczonyOwoc : MonoBehaviour
             // Scale falls from full size over 1.5 seconds of physics time, timer reaching 0.2
             // after 1.2 seconds.
             timer -= Time.fixedDeltaTime / 1.5f;
-            transform.localScale =  help * timer;
+            transform.localScale =  startScale * timer;
 
         }
         // The check runs every physics step, so a piece spawned with x scale under 0.2 is
