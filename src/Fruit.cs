@@ -119,7 +119,8 @@ public class Fruit : MonoBehaviour {
                 GameObject temp = Instantiate(destroyesFruit, transform.position, transform.rotation);
                 temp.transform.GetChild(0).GetComponent<Rigidbody>().AddForce(new Vector3(Random.Range(0.5f, 1f), 0, Random.Range(-3f, -1.5f)) * 100);
                 temp.transform.GetChild(1).GetComponent<Rigidbody>().AddForce(new Vector3(Random.Range(-1f, -0.5f), 0, Random.Range(-3f, -1.5f)) * 100);
-                // Gold is added only while a bonus is active, scaled by its multiplier.
+                // Gold is added while the bonus text object is active, scaled by the current multiplier
+                // (1 outside a bonus).
                 if (bonus.active)
                 {
                     iloscGolda.gold += 1f * bonus.GetComponent<Bonus>().bonus;
