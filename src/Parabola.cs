@@ -34,11 +34,4 @@ public class Parabola : MonoBehaviour {
 
         return zwrot;
     }
-
-    float WartoscBezwzgledna(float x)
-    {
-        if (x < 0)
-            x = -x;
-        return x;
-    }
 }
